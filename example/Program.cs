@@ -23,7 +23,7 @@ var requestHeaders = new Dictionary<string, object> { [SerializerConstants.Accep
 var envelope = new DataReadResponseProtoBufEnvelope(requestHeaders.ContainsKey(SerializerConstants.AcceptCompressHeaderName)
     ? await response.CompressMessageAsync()
     : null);
-Console.WriteLine($"reply compressed to {envelope.Data?.Length} bytes ({SerializerConstants.GzipMessagePackCompressionHeaderValue})");
+Console.WriteLine($"reply compressed to {envelope.Data?.Length} bytes, marked with header value {SerializerConstants.GzipMessagePackCompressionHeaderValue}");
 
 // The receiver reads it back.
 var read = await envelope.Data!.DecompressMessageAsync<DataReadResponseMessage>();

@@ -1,5 +1,3 @@
-using Lordetro.Em2s.Gateway.Host.RabbitMq;
-
 namespace Lordetro.Em2s.Gateway.DataRead.Tests;
 
 /// <summary>
@@ -50,11 +48,8 @@ public class MessageCompressionTests
         var value = new MeasureDataDto(new DateTime(2026, 3, 1, 0, 0, 0, DateTimeKind.Utc), 21.5, null);
         var message = new DataReadResponseMessage(Guid.NewGuid(), Ok,
             [new MeasureDataCollectionDto(request.MeasureRequests[0].Measure, [value], Ok)], attributes);
-        var headers = new Dictionary<string, string> { [SerializerConstants.AcceptCompressHeaderName] = SerializerConstants.GzipMessagePackCompressionHeaderValue };
 
-        var envelope = new DataReadResponseProtoBufEnvelope(headers.ContainsKey(SerializerConstants.AcceptCompressHeaderName)
-            ? await message.CompressMessageAsync()
-            : null);
+        var envelope = new DataReadResponseProtoBufEnvelope(await message.CompressMessageAsync());
         var read = await envelope.Data!.DecompressMessageAsync<DataReadResponseMessage>();
 
         Assert.Equal(message.RequestId, read.RequestId);
