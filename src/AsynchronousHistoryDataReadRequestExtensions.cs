@@ -60,6 +60,6 @@ public static class AsynchronousHistoryDataReadRequestExtensions
     public static int GetRemainingVariableToAcquire(this HistoryDataReadAttributes request)
     {
         // Absent key reads as zero remaining, the same as a completed read.
-        return request.TryGetValue(RemainingVariableToAcquireKey, out int remainingTimeToAcquire) ? remainingTimeToAcquire : 0;
+        return request.TryGetValue(RemainingVariableToAcquireKey, out int remainingVariableToAcquire) ? remainingVariableToAcquire : 0;
     }
 }
