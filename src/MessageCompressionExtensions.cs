@@ -13,9 +13,8 @@ public static class MessageCompressionExtensions
     public static async Task<byte[]> CompressMessageAsync<T>(this T message)
     where T : class
     {
-        ArgumentNullException.ThrowIfNull(message, nameof(message));
-        var compressed = await CompressMessageInternalAsync(message);
-        return compressed;
+        ArgumentNullException.ThrowIfNull(message);
+        return await CompressMessageInternalAsync(message);
     }
 
     /// <summary>
